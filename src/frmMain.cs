@@ -1,0 +1,823 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using SharpGL;
+using SharpGL.SceneGraph;
+using SharpGL.Enumerations;
+using SharpGL.SceneGraph.Assets;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace MeshWorkshopGL
+{
+    /// <summary>
+    /// Loads the three binary model files on a background worker, then flattens them into
+    /// per-object face lists in Program.ObjectScratchpad.
+    /// </summary>
+    class cPopObjs
+    {
+
+
+
+        public struct S_P3Objects
+        {
+            public ushort flags;
+            public short NumFaces;
+            public short NumPoints;
+            public sbyte BucketOffSet;
+            public sbyte SeqNum;
+            public int EditorScale;
+            public int Scale;
+            public uint StartFace;
+            public uint EndFace;
+            public uint StartPoint;
+            public uint EndPoint;
+            public short ScaledMinsX;
+            public short ScaledMinsY;
+            public short ScaledMinsZ;
+            public short ScaledMaxsX;
+            public short ScaledMaxsY;
+            public short ScaledMaxsZ;
+            public sbyte[] ShapeIdx;
+            public short ScaledOffSetsX;
+            public short ScaledOffSetsY;
+            public short ScaledOffSetsZ;
+
+        }
+        public struct S_P3Faces
+        {
+            public short CurrNormalIdx;
+            public short TextureIDX;
+            public ushort Flags;
+            public byte NumPoints;
+            public sbyte PolyDrawMode;
+            public S_P3UVMap[] TMapSrcCoords;//[4];
+
+            public Int16[] PointOffsets;//[4];
+            public ushort[] BaseNormalIdxs;//[4];
+            public byte UVCursorInfo;
+            public byte General;
+            public sbyte BucketAdj;
+            public byte BldgConstructFlags;
+
+
+        }
+        public struct S_P3UVMap
+        {
+            public int X;
+            public int Y;
+        }
+        public struct S_P3Verts
+        {
+            public Int16 Wx;
+            public Int16 Wy;
+            public Int16 Wz;
+        }
+
+        public struct S_Part_Face
+        {
+            public byte PtsCount;
+            public S_Part_UV[] UV;
+            public S_Vert[] Vertx;
+        }
+        public struct S_Part_UV
+        {
+            public float u;
+            public float v;
+        }
+        public struct S_Vert
+        {
+            public float X;
+            public float Y;
+            public float Z;
+        }
+
+
+        public S_P3Objects[] Objs;
+        public S_P3Faces[] Facs;
+        public S_P3Verts[] Pnts;
+        public int ObjsCount;
+        public int FacsCount;
+        public int PntsCount;
+        public bool IsLoaded;
+        private string objsfile;
+        private BackgroundWorker HeavyLifer = new BackgroundWorker();
+
+
+        public cPopObjs()
+        {
+            HeavyLifer.WorkerReportsProgress = true;
+            HeavyLifer.DoWork += new DoWorkEventHandler(HeavyLifter_DoWork);
+            HeavyLifer.RunWorkerCompleted += new RunWorkerCompletedEventHandler(HeavyLifter_RunWorkerCompleted);
+            HeavyLifer.ProgressChanged += new ProgressChangedEventHandler(HeavyLifter_ProgressChanged);
+        }
+
+        protected void HeavyLifter_DoWork(object sender, DoWorkEventArgs e)
+        {
+            BackgroundWorker bw = (BackgroundWorker)sender;
+
+            BinaryReader Finf;
+            
+            FileStream FPopObjs = new FileStream(objsfile, FileMode.Open);//open the file
+
+            Finf = new BinaryReader(FPopObjs);
+            // Each object record is 54 bytes: 8 bytes of header fields, two Int32 scales, four
+            // UInt32 ranges, six Int16 bounds, four ShapeIdx bytes and three Int16 offsets. A
+            // trailing partial record makes BinaryReader throw EndOfStreamException.
+            while (FPopObjs.Position < FPopObjs.Length)
+            {
+
+                int oc = ObjsCount;
+                // The arrays grow by one element per record, so ObjsCount always equals
+                // Objs.Length inside this loop. The same holds for Facs and Pnts below.
+                Array.Resize(ref Objs, oc + 1);
+                ObjsCount++;
+                Objs[oc].flags = Finf.ReadUInt16();
+                Objs[oc].NumFaces = Finf.ReadInt16();
+                Objs[oc].NumPoints = Finf.ReadInt16();
+                Objs[oc].BucketOffSet = Finf.ReadSByte();
+                Objs[oc].SeqNum = Finf.ReadSByte();
+                Objs[oc].EditorScale = Finf.ReadInt32();
+                Objs[oc].Scale = Finf.ReadInt32();
+                Objs[oc].StartFace = Finf.ReadUInt32();
+                Objs[oc].EndFace = Finf.ReadUInt32();
+                Objs[oc].StartPoint = Finf.ReadUInt32();
+                Objs[oc].EndPoint = Finf.ReadUInt32();
+                Objs[oc].ScaledMinsX = Finf.ReadInt16();
+                Objs[oc].ScaledMinsY = Finf.ReadInt16();
+                Objs[oc].ScaledMinsZ = Finf.ReadInt16();
+                Objs[oc].ScaledMaxsX = Finf.ReadInt16();
+                Objs[oc].ScaledMaxsY = Finf.ReadInt16();
+                Objs[oc].ScaledMaxsZ = Finf.ReadInt16();
+                Objs[oc].ShapeIdx = new sbyte[4];
+                for(int i=0;i<=3;i++)
+                {
+                    Objs[oc].ShapeIdx[i] = Finf.ReadSByte();
+                }
+                Objs[oc].ScaledOffSetsX = Finf.ReadInt16();
+                Objs[oc].ScaledOffSetsY = Finf.ReadInt16();
+                Objs[oc].ScaledOffSetsZ = Finf.ReadInt16();
+
+            }
+            // Progress steps are 1, 3, 4 and 5, and RunWorkerCompleted sets the bar's Maximum to
+            // 5. The values are step markers, not percentages.
+            bw.ReportProgress(1);
+
+            Finf.Close();
+            FPopObjs.Close();
+
+            // The faces and points files are found by swapping "objs0" in the path. Import
+            // lowercases the path first, so this match does not depend on how the user typed the
+            // name.
+            FPopObjs = new FileStream(objsfile.Replace("objs0","facs0"), FileMode.Open);//open the file
+
+            Finf = new BinaryReader(FPopObjs);
+            // Each face record is 60 bytes: 8 bytes of header, four X/Y Int32 pairs, four Int16
+            // point offsets, four UInt16 normal indices and four single bytes.
+            while (FPopObjs.Position < FPopObjs.Length)
+            {
+
+                int oc = FacsCount;
+                Array.Resize(ref Facs, oc + 1);
+                FacsCount++;
+                Facs[oc].CurrNormalIdx = Finf.ReadInt16();
+                Facs[oc].TextureIDX = Finf.ReadInt16();           
+                Facs[oc].Flags = Finf.ReadUInt16();
+                Facs[oc].NumPoints = Finf.ReadByte();
+                Facs[oc].PolyDrawMode = Finf.ReadSByte();
+
+                Facs[oc].TMapSrcCoords = new S_P3UVMap[4];
+                for(int i=0;i<=3;i++)
+                {
+                    Facs[oc].TMapSrcCoords[i].X = Finf.ReadInt32();
+                    Facs[oc].TMapSrcCoords[i].Y = Finf.ReadInt32();
+                }
+
+                Facs[oc].PointOffsets = new Int16[4];
+                for(int i=0;i<=3;i++)
+                {
+                    Facs[oc].PointOffsets[i] = Finf.ReadInt16();
+                }
+                Facs[oc].BaseNormalIdxs = new ushort[4];
+                for(int i=0;i<=3;i++)
+                {
+                    Facs[oc].BaseNormalIdxs[i] = Finf.ReadUInt16();
+                }
+
+                Facs[oc].UVCursorInfo = Finf.ReadByte();
+                Facs[oc].General = Finf.ReadByte();
+                Facs[oc].BucketAdj = Finf.ReadSByte();
+                Facs[oc].BldgConstructFlags = Finf.ReadByte();
+
+            }
+            bw.ReportProgress(3);
+
+            Finf.Close();
+            FPopObjs.Close();
+
+            FPopObjs = new FileStream(objsfile.Replace("objs0", "pnts0"), FileMode.Open);//open the file
+
+            Finf = new BinaryReader(FPopObjs);
+            // Each point record is three Int16 values, 6 bytes.
+            while (FPopObjs.Position < FPopObjs.Length)
+            {
+
+                int oc = PntsCount;
+                Array.Resize(ref Pnts, oc + 1);
+                PntsCount++;
+                Pnts[oc].Wx = Finf.ReadInt16();
+                Pnts[oc].Wy = Finf.ReadInt16();
+                Pnts[oc].Wz = Finf.ReadInt16();
+
+
+            }
+            Finf.Close();
+            FPopObjs.Close();
+            bw.ReportProgress(4);
+
+            // Builds the shared cache from the raw arrays. From this point on, everything else in
+            // the tool reads Program.ObjectScratchpad, not Objs, Facs or Pnts.
+            Program.ObjectScratchpad.P3Objects = new cObjectCache.S_Object[ObjsCount];
+            for (int o = 0; o < ObjsCount; o++)
+            {
+                Program.ObjectScratchpad.P3Objects[o].BucketOffSet = Objs[o].BucketOffSet;
+                Program.ObjectScratchpad.P3Objects[o].EditorScale = Objs[o].EditorScale;
+                Program.ObjectScratchpad.P3Objects[o].EndFace = Objs[o].EndFace;
+                Program.ObjectScratchpad.P3Objects[o].EndPoint = Objs[o].EndPoint;
+                Program.ObjectScratchpad.P3Objects[o].flags = Objs[o].flags;
+                Program.ObjectScratchpad.P3Objects[o].NumFaces = Objs[o].NumFaces;
+                // Reset here and then counted up once per face vertex below, so a point shared by
+                // several faces is counted once for each face that uses it.
+                Program.ObjectScratchpad.P3Objects[o].NumPoints = 0;
+                Program.ObjectScratchpad.P3Objects[o].Scale = Objs[o].Scale;
+                Program.ObjectScratchpad.P3Objects[o].ScaledMaxsX = Objs[o].ScaledMaxsX;
+                Program.ObjectScratchpad.P3Objects[o].ScaledMaxsY = Objs[o].ScaledMaxsY;
+                Program.ObjectScratchpad.P3Objects[o].ScaledMaxsZ = Objs[o].ScaledMaxsZ;
+                Program.ObjectScratchpad.P3Objects[o].ScaledMinsX = Objs[o].ScaledMinsX;
+                Program.ObjectScratchpad.P3Objects[o].ScaledMinsY = Objs[o].ScaledMinsY;
+                Program.ObjectScratchpad.P3Objects[o].ScaledMinsZ = Objs[o].ScaledMinsZ;
+                Program.ObjectScratchpad.P3Objects[o].ScaledOffSetsX = Objs[o].ScaledOffSetsX;
+                Program.ObjectScratchpad.P3Objects[o].ScaledOffSetsY = Objs[o].ScaledOffSetsY;
+                Program.ObjectScratchpad.P3Objects[o].ScaledOffSetsZ = Objs[o].ScaledOffSetsZ;
+                Program.ObjectScratchpad.P3Objects[o].SeqNum = Objs[o].SeqNum;
+                Program.ObjectScratchpad.P3Objects[o].StartFace = Objs[o].StartFace;
+                Program.ObjectScratchpad.P3Objects[o].StartPoint = Objs[o].StartPoint;
+                Program.ObjectScratchpad.P3Objects[o].ShapeIdx = new sbyte[4];
+               
+                for(int g = 0;g<4;g++)
+                {
+                Program.ObjectScratchpad.P3Objects[o].ShapeIdx[g] = Objs[o].ShapeIdx[g];
+                }
+                Program.ObjectScratchpad.P3Objects[o].ObjFaces = new cObjectCache.S_Faces[Program.ObjectScratchpad.P3Objects[o].NumFaces];
+
+
+                // Running vertex number for this object only; it restarts at zero for every
+                // object.
+                int facecountover=0;
+                for (int f = 0; f < Program.ObjectScratchpad.P3Objects[o].NumFaces; f++)
+                {
+                  
+                    // StartFace is 1-based in the file, so subtracting one turns it into an index
+                    // into Facs; face f of the object is then Facs[StartFace - 1 + f].
+                    int popstridx = (Int32)Program.ObjectScratchpad.P3Objects[o].StartFace-1;
+                    Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].BldgConstructFlags = Facs[popstridx + f].BldgConstructFlags;
+                    Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].BucketAdj = Facs[popstridx + f].BucketAdj;
+                    Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].CurrNormalIdx = Facs[popstridx + f].CurrNormalIdx;
+                    Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].Flags = Facs[popstridx + f].Flags;
+                    Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].General = Facs[popstridx + f].General;
+                    Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].NumPoints = Facs[popstridx + f].NumPoints;
+                    Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].PolyDrawMode = Facs[popstridx + f].PolyDrawMode;
+                    Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].TextureIDX = Facs[popstridx + f].TextureIDX;
+                    Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].UVCursorInfo = Facs[popstridx + f].UVCursorInfo;
+                    Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].BaseNormalIdxs = new ushort[4];
+                    
+                    for (int v = 0; v < 4; v++)
+                    {
+                        Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].BaseNormalIdxs[v] = Facs[popstridx + f].BaseNormalIdxs[v];
+
+                    }
+                    
+                    Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].PointOffsets = new Int16[4];
+                    // Four slots, as in the file record, so only the first four TMapSrcCoords and
+                    // PointOffsets of a face are ever used.
+                    Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].TexUVMap = new cObjectCache.S_UVMap[4];
+                    for (int v = 0; v < Facs[popstridx+f].NumPoints; v++)
+                    {
+                        // Vertices grows by one per point read, so its final length equals the
+                        // face's NumPoints.
+                        Array.Resize(ref Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].Vertices, v + 1);
+                        Program.ObjectScratchpad.P3Objects[o].NumPoints++;
+                        // StartPoint is also 1-based and PointOffsets are relative to it, so
+                        // offset 0 is the object's first point. For example, StartPoint 10 with
+                        // offset 2 reads Pnts[11].
+                        Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].Vertices[v].Wx = Pnts[((Int32)Objs[o].StartPoint + Facs[popstridx+f].PointOffsets[v])-1].Wx;
+                        Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].Vertices[v].Wy = Pnts[((Int32)Objs[o].StartPoint + Facs[popstridx+f].PointOffsets[v]) -1].Wy;
+                        Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].Vertices[v].Wz = Pnts[((Int32)Objs[o].StartPoint + Facs[popstridx+f].PointOffsets[v]) - 1].Wz;
+
+                        Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].TexUVMap[v].X = Facs[popstridx+f].TMapSrcCoords[v].X;
+                        Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].TexUVMap[v].Y = Facs[popstridx+f].TMapSrcCoords[v].Y;
+                        // The file's point offsets are replaced by a running counter across the
+                        // whole object, so each face vertex gets its own number (0, 1, 2, ...).
+                        // This matches the sequential numbering Export writes in its "f" lines.
+                        Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].PointOffsets[v] = (Int16)facecountover;
+                        facecountover++;
+                    }
+
+                }
+            }
+            // The raw arrays are dropped once copied, so their memory can be reclaimed. ObjsCount
+            // is kept because the completion handler uses it to fill the list.
+            Facs = null;
+            Pnts = null;
+            Objs = null;
+            bw.ReportProgress(5);
+
+            // RunWorkerCompleted does not read this result.
+            e.Result = "true";
+        }
+        /// <summary>
+        /// This handler, unlike DoWork, runs on the thread that started the worker when that thread
+        /// has a Windows Forms synchronization context. That is why all control updates are done
+        /// here and in ProgressChanged.
+        /// </summary>
+        protected void HeavyLifter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            IsLoaded = true;
+
+            Program.FMain.fileactionprogress.Maximum = 5;
+            Program.FMain.fileactionprogress.Visible = false;
+            Program.FMain.fileactionprogress.Value = 0;
+
+
+            Program.FMain.lstObjs.Items.Clear();
+            Program.FMain.workingIndicator.Visible = false;
+
+            for (int o = 0; o < ObjsCount; o++)
+            {
+                // List entry k corresponds to cache index k, and the form's selection index is
+                // used as the object index.
+                Program.FMain.lstObjs.Items.Add("Object: " + o.ToString());
+            }
+
+            Program.FMain.l_progstatusindicator.Text = "Ready.";
+
+        }
+        protected void HeavyLifter_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            Program.FMain.fileactionprogress.Value = e.ProgressPercentage;
+        }
+        /// <summary>
+        /// Resets all counters and arrays before starting the worker, because DoWork appends to
+        /// them. Calling this again while the worker is still busy makes RunWorkerAsync throw
+        /// InvalidOperationException.
+        /// </summary>
+        public void Import(string fn)
+        {
+            IsLoaded = false;
+            // The lowercased path is what the "objs0" replacements in DoWork rely on.
+            objsfile = fn.ToLower();
+
+            Objs = new S_P3Objects[0];
+            Facs = new S_P3Faces[0];
+            Pnts = new S_P3Verts[0];
+            ObjsCount = 0;
+            FacsCount = 0;
+            PntsCount = 0;
+
+            Program.FMain.workingIndicator.Visible = true;
+            Program.FMain.fileactionprogress.Visible = true;
+
+            HeavyLifer.RunWorkerAsync();
+            
+        }
+        public void DoTheMagic()
+        {}
+
+    }
+
+    /// <summary>
+    /// Writes a cached object as an OBJ plus MTL file, and reads an edited OBJ/MTL pair back into
+    /// the selected object.
+    /// </summary>
+    public class cWavefront
+    {
+
+        public bool hasmesh;
+        public int ObjFaceCount;
+        public int ObjPointCount;
+        public enum E_MshImportState{
+            E_IMPORT_SUCCESS,
+            E_IMPORT_NOMTL,
+            E_IMPORT_BAD_V_FORMAT,
+            E_IMPORT_BAD_VT_FORMAT,
+            E_IMPORT_BAD_MTL_LINE,
+            E_IMPORT_BAD_F_FORMAT,
+            E_IMPORT_NO_F_TEX_DATA,
+            E_IMPORT_BADMTLFORMAT
+        };
+        public struct s_uv{
+            public float u;
+            public float v;
+        };
+        public struct s_vert{
+            public float X;
+            public float Y;
+            public float Z;
+        };
+        public struct s_face{
+            public int vertcount;
+            public s_vert[] vert;
+            public int[] ptoffset;
+            public s_uv[] uvmap;
+            public int texinfo;
+        };
+        
+        public struct s_tmpfaceinfo{
+            public int texindex;
+            public int vertcount;
+            public int[] vertindex;
+            public int[] uvindex;
+        }
+
+        public s_face[] ObjFaceInfo;
+
+        public Dictionary<string, string> Materials;
+
+        /// <summary>
+        /// The bar's Maximum is the object count. Each object goes to Exported\Object_i.obj under
+        /// the program folder, with an .mtl file of the same name.
+        /// </summary>
+        public void ExportAll(){
+             Program.FMain.fileactionprogress.Maximum = Program.ObjectScratchpad.P3Objects.Length;
+             Program.FMain.workingIndicator.Visible = true;
+             Program.FMain.l_progstatusindicator.Text = "Exporting all objects...";
+             if (!Directory.Exists(Application.StartupPath + "\\Exported"))
+             {
+                 Directory.CreateDirectory(Application.StartupPath + "\\Exported");
+             }
+
+             for (int i = 0; i < Program.ObjectScratchpad.P3Objects.Length; i++){
+                Program.FMain.fileactionprogress.Value = i;
+                string fn = Application.StartupPath + "\\Exported\\Object_" + i.ToString() + ".obj";
+                this.Export(fn,i,false);
+                // Lets the form repaint and update the progress bar between objects, since this
+                // loop runs on the UI thread.
+                Application.DoEvents();
+            }
+            Program.FMain.l_progstatusindicator.Text = "Ready.";
+            Program.FMain.workingIndicator.Visible = false;
+
+        }
+
+        /// <summary>
+        /// Every face vertex is written as its own "v" and "vt" line, with no sharing. This lets
+        /// the "f" lines simply count 1, 2, 3, ... and keeps position and texture indices equal.
+        /// All three loops must walk the faces and points in the same order.
+        /// </summary>
+        public void Export(string fn,int oid,bool SingleObj)
+        {
+            StreamWriter SW = new StreamWriter(fn);
+
+            int cim = fn.LastIndexOf('\\');
+            string onlyfilename = fn.Substring(cim+1,fn.Length-(cim+1));
+
+            // Does nothing unless a mesh is loaded for single export, or the object files are
+            // loaded for export-all. If it does nothing, the empty .obj file is still created and
+            // left open.
+            if((Program.FMain.LoadedMsh && SingleObj) || (!SingleObj && Program.PopObjects.IsLoaded)){
+
+                SW.WriteLine("# This is a comment, why is it here? why shouldn't it be.");
+                SW.WriteLine("mtllib " + onlyfilename.Replace(".obj", ".mtl"));
+                SW.WriteLine(" ");
+
+                for (int i = 0; i < Program.ObjectScratchpad.P3Objects[oid].NumFaces; i++)
+                {
+                    if (Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].NumPoints != 0)
+                    {
+                        for (int p = 0; p < Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].NumPoints; p++)
+                        {
+
+                            // Positions are divided by ObjectScale, and Import multiplies by it
+                            // again. For example, Wx 512 with scale 256 is written as 2.
+                            SW.WriteLine("v " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wx) / Program.FMain.ObjectScale).ToString() + " " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wy) / Program.FMain.ObjectScale).ToString() + " " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wz) / Program.FMain.ObjectScale).ToString());
+
+                        }
+                    }
+                }
+                
+                SW.WriteLine(" ");
+
+                for (int i = 0; i < Program.ObjectScratchpad.P3Objects[oid].NumFaces; i++)
+                {
+                    if (Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].NumPoints != 0)
+                    {
+
+                        for (int p = 0; p < Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].NumPoints; p++)
+                        {
+                            cPopObjs.S_Part_UV uvn = Program.Transform_UVs(Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].TexUVMap[p].X, Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].TexUVMap[p].Y);
+                            // V is flipped here and flipped back in Import, so a round trip keeps
+                            // the original value.
+                            SW.WriteLine("vt " + uvn.u.ToString() + " " + (1.0f - uvn.v).ToString());
+                        }
+
+                    }
+                }
+
+                SW.WriteLine(" ");
+                int curpt = 0;
+                int prevtex = -1;
+
+                for (int i = 0; i < Program.ObjectScratchpad.P3Objects[oid].NumFaces; i++)
+                {
+                    string fp = "f ";
+                    for (int p = 0; p < Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].NumPoints; p++)
+                    {
+                        curpt++;
+                        // usemtl is only emitted when the texture index changes from the previous
+                        // face, so runs of faces with the same texture share one line.
+                        if (Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].TextureIDX != prevtex)
+                        {
+                            prevtex = Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].TextureIDX;
+                            SW.WriteLine("usemtl mat_" + prevtex.ToString());
+                        }
+                        // curpt is 1-based, because OBJ indices start at 1, and it is used for
+                        // both the v and vt index.
+                        fp = fp + curpt.ToString() + "/" + curpt.ToString() + " ";
+                    }
+
+                    SW.WriteLine(fp);
+                    fp = "";
+                }
+
+                SW.Close();
+
+
+                SW = new StreamWriter(fn.Replace(".obj", ".mtl"));
+
+                List<string> AllMats = new List<string>();
+                for (int i = 0; i < Program.ObjectScratchpad.P3Objects[oid].NumFaces; i++)
+                {
+                    // Each distinct TextureIDX gets one material. "mat_N" maps to the bitmap
+                    // "txN.bmp", the same naming that Import strips back to N.
+                    string pc = "mat_" + Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].TextureIDX.ToString();
+                    bool exists = false;
+                    foreach (string s in AllMats)
+                    {
+                        if (s == pc) { exists = true; }
+                    }
+                    if (!exists)
+                    {
+                        AllMats.Add(pc);
+                    }
+                }
+                foreach (string c in AllMats)
+                {
+                    SW.WriteLine("newmtl " + c);
+                    SW.WriteLine("Ka 1.000 1.000 1.000");
+                    SW.WriteLine("Kd 1.000 1.000 1.000");
+                    SW.WriteLine("Ls 0.000 0.000 0.000");
+                    SW.WriteLine("d 1.0");
+                    SW.WriteLine("illum 2");
+                    // Import reads only map_Kd from this file, so the texture index survives only
+                    // through the "tx" prefix and ".bmp" suffix.
+                    SW.WriteLine("map_Ka " + c.Replace("mat_", "tx") + ".bmp");
+                    SW.WriteLine("map_Kd " + c.Replace("mat_", "tx") + ".bmp");
+                    SW.WriteLine("map_Ks " + c.Replace("mat_", "tx") + ".bmp");
+                    SW.WriteLine(" ");
+                }
+                AllMats.Clear();
+                SW.Close();
+            }
+        }
+
+
+        /// <summary>
+        /// Replaces the selected object's faces with the OBJ mesh. A matching .mtl file is
+        /// required. The first bad line returns an error before the cache is touched.
+        /// </summary>
+        public E_MshImportState Import(string fn)
+        {
+            hasmesh = false;
+
+            fn = fn.ToLower();
+
+            // The .mtl path is formed by replacing ".obj" in the lowercased name, so the material
+            // file must share the OBJ's base name.
+            if (File.Exists(fn.Replace(".obj", ".mtl")) == false)
+            {
+                return E_MshImportState.E_IMPORT_NOMTL ;
+            }
+
+
+            StreamReader SR = new StreamReader(fn.Replace(".obj", ".mtl"));
+            Materials = new Dictionary<string, string>();
+            string curmatkey = "";
+            while (SR.Peek() != -1)
+            {
+                string curline = SR.ReadLine();
+                curline = curline.Trim();
+                string[] parts = curline.Split(' ');
+
+                if (parts.Length > 0)
+                {
+
+                    if (parts[0] == "newmtl")
+                    {
+                        curmatkey = parts[1];
+                    }
+                    if (parts[0] == "map_Kd")
+                    {
+                        // Dictionary.Add throws ArgumentException when the same material name has
+                        // two map_Kd lines. A map_Kd line before any newmtl is stored under the
+                        // empty key.
+                        Materials.Add(curmatkey, Program.FnFromString(parts[1]));
+                    }
+                }
+            }
+            SR.Close();
+
+
+            s_vert[] verts = new s_vert[0];
+            s_uv[] uvs = new s_uv[0];
+            s_tmpfaceinfo[] tmpfaces = new s_tmpfaceinfo[0];
+            SR = new StreamReader(fn);
+            int vertcount = 0;
+            int uvcount = 0;
+            int facecount =0;
+            // Texture index used for faces that come before any usemtl line, or whose material has
+            // no usable "txN.bmp" name.
+            string _curtexindex="252";
+            while (SR.Peek() != -1)
+            {
+                string curline = SR.ReadLine();
+                curline = curline.Trim();
+                // Collapses double spaces so the Split below does not yield empty fields. Longer
+                // runs of spaces are only partly collapsed.
+                curline =  curline.Replace("  ", " ");
+                string[] parts = curline.Split(' ');
+
+                if (parts.Length > 0)
+                {
+
+                    if (parts[0] == "v")
+                    {
+                        
+                        if (parts.Length != 4){
+                            return E_MshImportState.E_IMPORT_BAD_V_FORMAT;
+                        }
+
+                        Array.Resize(ref verts, vertcount + 1);
+                        int curvert = vertcount;
+                        vertcount++;
+                        verts[curvert].X = Convert.ToSingle(parts[1]);
+                        verts[curvert].Y = Convert.ToSingle(parts[2]);
+                        verts[curvert].Z = Convert.ToSingle(parts[3]);
+
+                        
+
+                    }
+                    if (parts[0] == "vt")
+                    {
+
+                        if (parts.Length < 3)
+                        {
+                            return E_MshImportState.E_IMPORT_BAD_VT_FORMAT;
+                        }
+
+                        Array.Resize(ref uvs, uvcount + 1);
+                        int curuv = uvcount;
+                        uvcount++;
+                        uvs[curuv].u = float.Parse(parts[1]);
+                        // Undoes the V flip that Export applied.
+                        uvs[curuv].v = 1f - float.Parse(parts[2]);
+
+
+                    }
+                    if (parts[0] == "usemtl")
+                    {
+                        if (parts.Length != 2)
+                        {
+                            return E_MshImportState.E_IMPORT_BAD_MTL_LINE;
+                        }
+                        // TryGetValue sets the output to null for an unknown material, which the
+                        // branch below turns back into the default.
+                        Materials.TryGetValue(parts[1], out _curtexindex);
+                        if (_curtexindex != null)
+                        {
+                            _curtexindex = _curtexindex.Replace("tx", "");
+                            _curtexindex = _curtexindex.Replace(".bmp", "");
+                        }
+                        else
+                        {
+                            _curtexindex = "252";                        
+                        }
+                        // The stripped file name must be numeric, so a texture named differently
+                        // from "txN.bmp" falls back to the default.
+                        if (Program.IsNumeric(_curtexindex) == false)
+                        {
+                            _curtexindex = "252";
+                        }
+
+
+                    }
+                    if (parts[0] == "f")
+                    {
+                        // Only triangles and quads are accepted, 3 or 4 vertices. This keeps faces
+                        // within the four-slot PointOffsets and TexUVMap arrays filled later.
+                        if (parts.Length != 4 && parts.Length != 5)
+                        {
+                            return E_MshImportState.E_IMPORT_BAD_F_FORMAT;
+                        }
+
+                        Array.Resize(ref tmpfaces, facecount + 1);
+                        int curface = facecount;
+                        facecount++;
+                        tmpfaces[curface].texindex =  Convert.ToInt32(_curtexindex);
+                        int pointcount = 0;
+                        for (int i = 1; i < parts.Length; i++)
+                        {
+                            string[] fparts = parts[i].Split('/');
+                            // Every face vertex needs a texture index ("v/vt" or "v/vt/vn"),
+                            // because UVs are rebuilt from it.
+                            if (fparts.Length < 2)
+                            {
+                                
+                                return E_MshImportState.E_IMPORT_NO_F_TEX_DATA;
+                            }
+                            if (Program.IsNumeric(fparts[1]) == false)
+                            {
+
+                                return E_MshImportState.E_IMPORT_NO_F_TEX_DATA;
+                            }
+
+                            // OBJ indices are 1-based. Negative, relative indices are not
+                            // converted and would point outside the arrays.
+                            int cvert = Convert.ToInt32(fparts[0]) - 1;
+                            int cuv = Convert.ToInt32(fparts[1]) - 1;
+
+                            
+                            Array.Resize(ref tmpfaces[curface].vertindex, pointcount + 1);
+                            Array.Resize(ref tmpfaces[curface].uvindex, pointcount + 1);
+                            tmpfaces[curface].vertindex[i - 1] = cvert;
+                            tmpfaces[curface].uvindex[i - 1] = cuv;
+                            // Ends equal to the number of vertex entries on the line, 3 or 4.
+                            tmpfaces[curface].vertcount = i;
+                            pointcount++;
+                        }
+                    }
+
+                }
+
+            }
+            SR.Close();
+            // From here on the selected object's faces are overwritten; nothing below returns an
+            // error state.
+            Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].NumFaces = (short)facecount;
+            Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].NumPoints = (short)vertcount;
+
+            Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces = new cObjectCache.S_Faces[facecount];
+            Int16 pcountover = 0;
+            for (int i = 0; i < facecount;i++ )
+            {
+                Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].TextureIDX = (short)tmpfaces[i].texindex;
+                Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].NumPoints = (byte)tmpfaces[i].vertcount;
+                Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].Vertices = new cObjectCache.S_Vertex[tmpfaces[i].vertcount];
+                Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].TexUVMap = new cObjectCache.S_UVMap[4];
+                Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].BaseNormalIdxs = new ushort[4];
+                Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].PointOffsets = new short[4];
+                Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].BucketAdj = 0;
+                // Imported faces get fixed defaults for draw mode, cursor info and flags, since an
+                // OBJ does not carry these.
+                Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].PolyDrawMode = 7;
+                Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].UVCursorInfo = 1; //0x1
+                Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].Flags = 1;
+
+                for (int p = 0; p < tmpfaces[i].vertcount; p++)
+                {
+                    // Convert.ToInt16 rounds to the nearest value and throws OverflowException
+                    // when the scaled coordinate falls outside the short range.
+                    Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].Vertices[p].Wx = Convert.ToInt16(verts[tmpfaces[i].vertindex[p]].X * Program.FMain.ObjectScale);
+                    Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].Vertices[p].Wy = Convert.ToInt16(verts[tmpfaces[i].vertindex[p]].Y * Program.FMain.ObjectScale);
+                    Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].Vertices[p].Wz = Convert.ToInt16(verts[tmpfaces[i].vertindex[p]].Z * Program.FMain.ObjectScale);
+                    // Same running per-vertex numbering that DoWork assigns on load, so imported
+                    // and loaded objects export alike.
+                    Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].PointOffsets[p] = pcountover;
+
+                    cPopObjs.S_Part_UV mUVn = Program.UnTransform_UVs(uvs[tmpfaces[i].uvindex[p]].u, uvs[tmpfaces[i].uvindex[p]].v);
+                    // UnTransform_UVs undoes the mapping that Export applied with Transform_UVs,
+                    // and the result is truncated to int.
+                    Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].TexUVMap[p].X = (int)mUVn.u;
+                    Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].TexUVMap[p].Y = (int)mUVn.v;
+
+                    pcountover++;
+                
+                
+                }
+            }
+            this.hasmesh = true;
+            this.ObjFaceCount = facecount;
+            this.ObjPointCount = vertcount;
+            return E_MshImportState.E_IMPORT_SUCCESS;
+        }
+    }
+}
