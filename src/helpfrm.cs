@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace MeshWorkshopGL
+{
+    public partial class helpfrm : Form
+    {
+        public helpfrm()
+        {
+            InitializeComponent();
+        }
+    }
+}
