@@ -86,23 +86,20 @@ namespace MeshWorkshopGL
 
                 //Cycle all faces contained within this object
 
-                int fnumy = 0;
-
                 // NumFaces was reduced by one above, so the inclusive bound visits exactly
                 // NumFaces faces, indices 0 to NumFaces-1. A face count of zero gives -1 and the
                 // loop body never runs.
                 for (int i = 0; i <= NumFaces; i++)
                 {
-                    // Only faces with 3 or 4 points get a tree node. Others are skipped and do not
-                    // advance fnumy, so the "Face N" label counts only listed faces and can differ
-                    // from the array index i.
+                    // Only faces with 3 or 4 points get a tree node. The "Face N" label carries the
+                    // array index i, so a skipped face leaves a gap in the numbers.
                     if (Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].NumPoints == 3 || Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].NumPoints == 4)
                     {
 
                         // AfterSelect parses the number after "Face " back out of this label and
                         // uses it as an ObjFaces index, so the text format "Face <n>" must stay as
                         // it is.
-                        TreeNode Tn = new TreeNode("Face " + fnumy);
+                        TreeNode Tn = new TreeNode("Face " + i);
 
                         t_objsparams.Nodes.Add(Tn);
 
@@ -120,9 +117,7 @@ namespace MeshWorkshopGL
                         TreeNode tn2 = new TreeNode("Vertices");
                         Tn.Nodes.Add(tn2);
 
-                        // The loop bound reads the face at fnumy, while the body reads the face at
-                        // i. The two are the same only while no earlier face has been skipped.
-                        for (int j = 0; j < Program.ObjectScratchpad.P3Objects[opi].ObjFaces[fnumy].NumPoints; j++)
+                        for (int j = 0; j < Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].NumPoints; j++)
                         {
                             TreeNodeCollection TC1 = tn2.Nodes;
 
@@ -143,14 +138,9 @@ namespace MeshWorkshopGL
                         // BaseNormalIdxs is expected to hold at least four entries.
                         for (int j = 0; j < 4; j++)
                         {
-                            tn3.Nodes.Add(Program.ObjectScratchpad.P3Objects[opi].ObjFaces[fnumy].BaseNormalIdxs[j].ToString());
+                            tn3.Nodes.Add(Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].BaseNormalIdxs[j].ToString());
                         }
 
-                        
-
-
-
-                        fnumy++;
                     }
                     
                 }
@@ -226,9 +216,8 @@ namespace MeshWorkshopGL
             if ((LoadedMsh == true) && SelectedObject != -1)
             {
 
-                // Unlike the tree builder, this indexes faces by array position, so selfaceindex
-                // is compared with i. A skipped non-3/4-point face in the tree makes the two
-                // numberings differ.
+                // Faces are indexed by array position, as the tree labels them, so selfaceindex
+                // is compared with i.
                 for (int i = 0; i < Program.ObjectScratchpad.P3Objects[SelectedObject].NumFaces; i++)
                 {
                     gl.ShadeModel(OpenGL.GL_SMOOTH);
@@ -426,6 +415,9 @@ namespace MeshWorkshopGL
                             // Success is the only case that sets this flag. The error cases only
                             // show a message.
                             ErrorFlag = true;
+                            // Show the object again, as picking it does, so no stale face pick
+                            // outlives the old faces.
+                            lstObjs_SelectedIndexChanged(lstObjs, EventArgs.Empty);
                             break;
                     }
 

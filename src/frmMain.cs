@@ -385,6 +385,8 @@ namespace MeshWorkshopGL
             PntsCount = 0;
 
             Program.FMain.workingIndicator.Visible = true;
+            // Export All may have left another Maximum; the steps below run up to 5.
+            Program.FMain.fileactionprogress.Maximum = 5;
             Program.FMain.fileactionprogress.Visible = true;
 
             HeavyLifer.RunWorkerAsync();
@@ -486,6 +488,9 @@ namespace MeshWorkshopGL
             // left open.
             if((Program.FMain.LoadedMsh && SingleObj) || (!SingleObj && Program.PopObjects.IsLoaded)){
 
+                // Each object at its own scale, the value fMain gives ObjectScale when it is picked.
+                float scale = Program.ObjectScratchpad.P3Objects[oid].Scale * 3.0f;
+
                 SW.WriteLine("# This is a comment, why is it here? why shouldn't it be.");
                 SW.WriteLine("mtllib " + onlyfilename.Replace(".obj", ".mtl"));
                 SW.WriteLine(" ");
@@ -497,9 +502,9 @@ namespace MeshWorkshopGL
                         for (int p = 0; p < Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].NumPoints; p++)
                         {
 
-                            // Positions are divided by ObjectScale, and Import multiplies by it
-                            // again. For example, Wx 512 with scale 256 is written as 2.
-                            SW.WriteLine("v " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wx) / Program.FMain.ObjectScale).ToString() + " " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wy) / Program.FMain.ObjectScale).ToString() + " " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wz) / Program.FMain.ObjectScale).ToString());
+                            // Positions are divided by the object's scale, and Import multiplies by
+                            // ObjectScale again. For example, Wx 512 with scale 256 is written as 2.
+                            SW.WriteLine("v " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wx) / scale).ToString() + " " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wy) / scale).ToString() + " " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wz) / scale).ToString());
 
                         }
                     }
@@ -545,7 +550,12 @@ namespace MeshWorkshopGL
                         fp = fp + curpt.ToString() + "/" + curpt.ToString() + " ";
                     }
 
-                    SW.WriteLine(fp);
+                    // Only triangles and quads get an f line, as Import accepts; the vertices of
+                    // other faces still count in curpt, as their v and vt lines are written.
+                    if (Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].NumPoints == 3 || Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].NumPoints == 4)
+                    {
+                        SW.WriteLine(fp);
+                    }
                     fp = "";
                 }
 
