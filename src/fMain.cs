@@ -63,6 +63,9 @@ namespace MeshWorkshopGL
 
             LoadedMsh = false; //Meshes cleared, time to reload
 
+            // Mono's TreeView picks a neighbour as the picked node is cleared away, and AfterSelect
+            // would then read a face of the old list; drop the pick first.
+            t_objsparams.SelectedNode = null;
             t_objsparams.Nodes.Clear();
 
             int opi = lstObjs.SelectedIndex;

@@ -260,7 +260,7 @@ namespace MeshWorkshopGL.Tests
         {
             string dir = OpenTriple();
             Window.Form.lstObjs.SelectedIndex = 1;
-            PickFace(5);
+            PickFace(4);
             string obj = Window.WriteObj(dir, "two", TwoFaces, Wood);
             Assert.Empty(Window.Answering(() => Window.Click("cImportObj"), obj));
 

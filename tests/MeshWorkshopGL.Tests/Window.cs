@@ -116,7 +116,16 @@ namespace MeshWorkshopGL.Tests
                         // Posted, so this tick ends before the dialog's FileOk work starts.
                         box.BeginInvoke(new Action(() =>
                         {
-                            ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                            try
+                            {
+                                ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                            }
+                            catch (Exception failed)
+                            {
+                                // Mono would drop it and leave the dialog open.
+                                Errors.Add(failed);
+                                ((Button)Field(dialog, "cancelButton")).PerformClick();
+                            }
                             posted = false;
                         }));
                     }
