@@ -378,6 +378,7 @@ namespace MeshWorkshopGL
                     SelectedObject = -1;
 
                     lstObjs.Items.Clear();
+                    t_objsparams.SelectedNode = null;
                     t_objsparams.Nodes.Clear();
 
                     l_progstatusindicator.Text = "Starting import of PopTB Objs";

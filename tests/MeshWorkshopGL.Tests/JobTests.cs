@@ -119,11 +119,14 @@ namespace MeshWorkshopGL.Tests
 
             // Export All leaves the bar's Maximum at the object count, below the load's steps.
             // Mono drops what the program's ProgressChanged throws, but a handler after it then
-            // does not run.
+            // does not run. A face stays picked, as a user leaves it.
+            Window.Form.lstObjs.SelectedIndex = 0;
+            PickFace(0);
             Window.Click("exportAllToolStripMenuItem");
             List<int> steps = new List<int>();
             ((BackgroundWorker)Window.Field(Program.PopObjects, "HeavyLifer")).ProgressChanged += (sender, e) => steps.Add(e.ProgressPercentage);
             Window.Open(Path.Combine(dir, "objs0-1.dat"));
+            Assert.Empty(Window.Errors);
             Assert.Equal(new[] { 1, 3, 4, 5 }, steps);
             Assert.Equal(2, Window.Form.lstObjs.Items.Count);
         }
