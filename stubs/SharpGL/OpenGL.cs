@@ -1,5 +1,5 @@
 // Stands in for SharpGL's OpenGL class, which drives Windows' OpenGL. No OpenGL is called here:
-// it keeps the state the program sets and records the triangles, quads and line strips issued
+// it draws no textures or shading, and records the triangles, quads and line strips issued
 // between Begin and End, moved by the current matrix, for OpenGLControl to outline.
 using System;
 using System.Collections.Generic;
@@ -33,13 +33,9 @@ namespace SharpGL
         internal Texture BoundTexture;
 
         readonly List<Primitive> primitives = new List<Primitive>();
-        readonly HashSet<uint> enabled = new HashSet<uint>();
-        readonly Dictionary<uint, uint> texParameters = new Dictionary<uint, uint>();
         double[] matrix = Identity();
         Primitive current;
         float lineWidth = 1;
-        uint shadeModel;
-        float texS, texT;
 
         static double[] Identity()
         {
@@ -57,9 +53,10 @@ namespace SharpGL
             matrix = r;
         }
 
-        public void Enable(uint cap) { enabled.Add(cap); }
+        // Texturing and shading have nothing to act on in an outline.
+        public void Enable(uint cap) { }
 
-        public void TexParameter(uint target, uint pname, uint param) { texParameters[pname] = param; }
+        public void TexParameter(uint target, uint pname, uint param) { }
 
         public void Clear(uint mask)
         {
@@ -90,18 +87,14 @@ namespace SharpGL
 
         public void LineWidth(float width) { lineWidth = width; }
 
-        public void ShadeModel(uint mode) { shadeModel = mode; }
+        public void ShadeModel(uint mode) { }
 
         public void Begin(uint mode)
         {
             current = new Primitive { Mode = (BeginMode)mode, Width = lineWidth };
         }
 
-        public void TexCoord(float s, float t)
-        {
-            texS = s;
-            texT = t;
-        }
+        public void TexCoord(float s, float t) { }
 
         public void Vertex(float x, float y, float z)
         {
