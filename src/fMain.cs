@@ -208,8 +208,8 @@ namespace MeshWorkshopGL
             cPopObjs.S_Part_UV UVT;
             // Vertices are divided by this value, so the wheel zoom and the object's scale both
             // shrink the preview. With fwscale 3 and an object Scale of 2, ObjectScale is 6, div
-            // is 9, and a vertex x of 90 draws at 10. Wheel steps can move fwscale down to zero or
-            // below, which flips or blows up the model.
+            // is 9, and a vertex x of 90 draws at 10. The wheel keeps this above zero for the
+            // picked object.
             float div = fwscale + ObjectScale;
 
             gl.LineWidth(2);
@@ -438,8 +438,9 @@ namespace MeshWorkshopGL
                 // Each wheel notch adds or subtracts 12.2 regardless of the size of e.Delta.
                 fwscale = fwscale + 12.2f;
             }
-            else
+            else if (fwscale + ObjectScale > 12.2f)
             {
+                // A step that would bring the draw handler's divisor to zero or below is not taken.
                 fwscale = fwscale - 12.2f;
             }
         }
@@ -539,14 +540,21 @@ namespace MeshWorkshopGL
                 if (selfaceindex != -1)
                 {
 
-                    // Each Parse throws on empty, non-numeric or out-of-range text, for example
-                    // 300 for a byte or 200 for an sbyte. Fields assigned before the throwing one
-                    // stay changed.
-                    Program.ObjectScratchpad.P3Objects[SelectedObject].ObjFaces[selfaceindex].BldgConstructFlags = byte.Parse(t_faceconstructflag.Text);
-                    Program.ObjectScratchpad.P3Objects[SelectedObject].ObjFaces[selfaceindex].BucketAdj = sbyte.Parse(t_facebucketadj.Text);
-                    Program.ObjectScratchpad.P3Objects[SelectedObject].ObjFaces[selfaceindex].Flags = ushort.Parse(t_faceflags.Text);
-                    Program.ObjectScratchpad.P3Objects[SelectedObject].ObjFaces[selfaceindex].General = byte.Parse(t_facegeneral.Text);
-                    Program.ObjectScratchpad.P3Objects[SelectedObject].ObjFaces[selfaceindex].PolyDrawMode = sbyte.Parse(t_facedrawmod.Text);
+                    // Empty, non-numeric or out-of-range text, for example 300 for a byte or 200
+                    // for an sbyte, fails to parse; then no field is changed.
+                    byte construct, general;
+                    sbyte bucket, drawmode;
+                    ushort flags;
+                    if (!byte.TryParse(t_faceconstructflag.Text, out construct) || !sbyte.TryParse(t_facebucketadj.Text, out bucket) || !ushort.TryParse(t_faceflags.Text, out flags) || !byte.TryParse(t_facegeneral.Text, out general) || !sbyte.TryParse(t_facedrawmod.Text, out drawmode))
+                    {
+                        MsgBox("Update error: a face field is empty, not a whole number or out of range");
+                        return;
+                    }
+                    Program.ObjectScratchpad.P3Objects[SelectedObject].ObjFaces[selfaceindex].BldgConstructFlags = construct;
+                    Program.ObjectScratchpad.P3Objects[SelectedObject].ObjFaces[selfaceindex].BucketAdj = bucket;
+                    Program.ObjectScratchpad.P3Objects[SelectedObject].ObjFaces[selfaceindex].Flags = flags;
+                    Program.ObjectScratchpad.P3Objects[SelectedObject].ObjFaces[selfaceindex].General = general;
+                    Program.ObjectScratchpad.P3Objects[SelectedObject].ObjFaces[selfaceindex].PolyDrawMode = drawmode;
 
                 }
             }
@@ -555,8 +563,8 @@ namespace MeshWorkshopGL
         private void fMain_Resize(object sender, EventArgs e)
         {
             //Put it in the middle bro
-            workingIndicator.Left = ((openGLControl1.Width - openGLControl1.Left) / 2) - (workingIndicator.Width / 2);
-            workingIndicator.Top = ((openGLControl1.Height - openGLControl1.Top) / 2) - (workingIndicator.Height / 2);
+            workingIndicator.Left = openGLControl1.Left + (openGLControl1.Width / 2) - (workingIndicator.Width / 2);
+            workingIndicator.Top = openGLControl1.Top + (openGLControl1.Height / 2) - (workingIndicator.Height / 2);
         }
 
         private void huhToolStripMenuItem_Click(object sender, EventArgs e)

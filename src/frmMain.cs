@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using SharpGL;
@@ -342,7 +343,8 @@ namespace MeshWorkshopGL
         /// </summary>
         protected void HeavyLifter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            IsLoaded = true;
+            // A load that threw is not marked loaded and lists no objects.
+            IsLoaded = e.Error == null;
 
             Program.FMain.fileactionprogress.Maximum = 5;
             Program.FMain.fileactionprogress.Visible = false;
@@ -352,7 +354,7 @@ namespace MeshWorkshopGL
             Program.FMain.lstObjs.Items.Clear();
             Program.FMain.workingIndicator.Visible = false;
 
-            for (int o = 0; o < ObjsCount; o++)
+            for (int o = 0; IsLoaded && o < ObjsCount; o++)
             {
                 // List entry k corresponds to cache index k, and the form's selection index is
                 // used as the object index.
@@ -361,6 +363,10 @@ namespace MeshWorkshopGL
 
             Program.FMain.l_progstatusindicator.Text = "Ready.";
 
+            if (e.Error != null)
+            {
+                Program.FMain.MsgBox("Error when trying to load the objs0, facs0 and pnts0 files: " + e.Error.Message);
+            }
         }
         protected void HeavyLifter_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
@@ -368,11 +374,15 @@ namespace MeshWorkshopGL
         }
         /// <summary>
         /// Resets all counters and arrays before starting the worker, because DoWork appends to
-        /// them. Calling this again while the worker is still busy makes RunWorkerAsync throw
-        /// InvalidOperationException.
+        /// them. While the worker is still busy a second call does nothing, so the running load
+        /// keeps its arrays.
         /// </summary>
         public void Import(string fn)
         {
+            if (HeavyLifer.IsBusy)
+            {
+                return;
+            }
             IsLoaded = false;
             // The lowercased path is what the "objs0" replacements in DoWork rely on.
             objsfile = fn.ToLower();
@@ -504,7 +514,7 @@ namespace MeshWorkshopGL
 
                             // Positions are divided by the object's scale, and Import multiplies by
                             // ObjectScale again. For example, Wx 512 with scale 256 is written as 2.
-                            SW.WriteLine("v " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wx) / scale).ToString() + " " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wy) / scale).ToString() + " " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wz) / scale).ToString());
+                            SW.WriteLine("v " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wx) / scale).ToString(CultureInfo.InvariantCulture) + " " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wy) / scale).ToString(CultureInfo.InvariantCulture) + " " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wz) / scale).ToString(CultureInfo.InvariantCulture));
 
                         }
                     }
@@ -522,7 +532,7 @@ namespace MeshWorkshopGL
                             cPopObjs.S_Part_UV uvn = Program.Transform_UVs(Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].TexUVMap[p].X, Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].TexUVMap[p].Y);
                             // V is flipped here and flipped back in Import, so a round trip keeps
                             // the original value.
-                            SW.WriteLine("vt " + uvn.u.ToString() + " " + (1.0f - uvn.v).ToString());
+                            SW.WriteLine("vt " + uvn.u.ToString(CultureInfo.InvariantCulture) + " " + (1.0f - uvn.v).ToString(CultureInfo.InvariantCulture));
                         }
 
                     }
@@ -673,15 +683,16 @@ namespace MeshWorkshopGL
                     {
                         
                         if (parts.Length != 4){
+                            SR.Close();
                             return E_MshImportState.E_IMPORT_BAD_V_FORMAT;
                         }
 
                         Array.Resize(ref verts, vertcount + 1);
                         int curvert = vertcount;
                         vertcount++;
-                        verts[curvert].X = Convert.ToSingle(parts[1]);
-                        verts[curvert].Y = Convert.ToSingle(parts[2]);
-                        verts[curvert].Z = Convert.ToSingle(parts[3]);
+                        verts[curvert].X = Convert.ToSingle(parts[1], CultureInfo.InvariantCulture);
+                        verts[curvert].Y = Convert.ToSingle(parts[2], CultureInfo.InvariantCulture);
+                        verts[curvert].Z = Convert.ToSingle(parts[3], CultureInfo.InvariantCulture);
 
                         
 
@@ -691,15 +702,16 @@ namespace MeshWorkshopGL
 
                         if (parts.Length < 3)
                         {
+                            SR.Close();
                             return E_MshImportState.E_IMPORT_BAD_VT_FORMAT;
                         }
 
                         Array.Resize(ref uvs, uvcount + 1);
                         int curuv = uvcount;
                         uvcount++;
-                        uvs[curuv].u = float.Parse(parts[1]);
+                        uvs[curuv].u = float.Parse(parts[1], CultureInfo.InvariantCulture);
                         // Undoes the V flip that Export applied.
-                        uvs[curuv].v = 1f - float.Parse(parts[2]);
+                        uvs[curuv].v = 1f - float.Parse(parts[2], CultureInfo.InvariantCulture);
 
 
                     }
@@ -707,6 +719,7 @@ namespace MeshWorkshopGL
                     {
                         if (parts.Length != 2)
                         {
+                            SR.Close();
                             return E_MshImportState.E_IMPORT_BAD_MTL_LINE;
                         }
                         // TryGetValue sets the output to null for an unknown material, which the
@@ -736,6 +749,7 @@ namespace MeshWorkshopGL
                         // within the four-slot PointOffsets and TexUVMap arrays filled later.
                         if (parts.Length != 4 && parts.Length != 5)
                         {
+                            SR.Close();
                             return E_MshImportState.E_IMPORT_BAD_F_FORMAT;
                         }
 
@@ -751,19 +765,36 @@ namespace MeshWorkshopGL
                             // because UVs are rebuilt from it.
                             if (fparts.Length < 2)
                             {
-                                
+                                SR.Close();
                                 return E_MshImportState.E_IMPORT_NO_F_TEX_DATA;
                             }
                             if (Program.IsNumeric(fparts[1]) == false)
                             {
-
+                                SR.Close();
                                 return E_MshImportState.E_IMPORT_NO_F_TEX_DATA;
                             }
 
                             // OBJ indices are 1-based. Negative, relative indices are not
-                            // converted and would point outside the arrays.
+                            // converted; like any index past the v and vt lines read so far, they
+                            // make a bad face.
                             int cvert = Convert.ToInt32(fparts[0]) - 1;
                             int cuv = Convert.ToInt32(fparts[1]) - 1;
+                            if (cvert < 0 || cvert >= vertcount || cuv < 0 || cuv >= uvcount)
+                            {
+                                SR.Close();
+                                return E_MshImportState.E_IMPORT_BAD_F_FORMAT;
+                            }
+                            // At the object's scale each coordinate must fit the short it is
+                            // stored in, as Convert.ToInt16 rounds it below.
+                            foreach (float c in new[] { verts[cvert].X, verts[cvert].Y, verts[cvert].Z })
+                            {
+                                double w = Math.Round(c * Program.FMain.ObjectScale);
+                                if (!(w >= short.MinValue && w <= short.MaxValue))
+                                {
+                                    SR.Close();
+                                    return E_MshImportState.E_IMPORT_BAD_V_FORMAT;
+                                }
+                            }
 
                             
                             Array.Resize(ref tmpfaces[curface].vertindex, pointcount + 1);
@@ -804,8 +835,8 @@ namespace MeshWorkshopGL
 
                 for (int p = 0; p < tmpfaces[i].vertcount; p++)
                 {
-                    // Convert.ToInt16 rounds to the nearest value and throws OverflowException
-                    // when the scaled coordinate falls outside the short range.
+                    // Convert.ToInt16 rounds to the nearest value; the f lines above made sure
+                    // the scaled coordinate falls inside the short range.
                     Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].Vertices[p].Wx = Convert.ToInt16(verts[tmpfaces[i].vertindex[p]].X * Program.FMain.ObjectScale);
                     Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].Vertices[p].Wy = Convert.ToInt16(verts[tmpfaces[i].vertindex[p]].Y * Program.FMain.ObjectScale);
                     Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].Vertices[p].Wz = Convert.ToInt16(verts[tmpfaces[i].vertindex[p]].Z * Program.FMain.ObjectScale);

@@ -16,9 +16,18 @@ namespace MeshWorkshopGL.Tests
     /// <summary>One test a job of JOBS.md, each used from the window.</summary>
     public class JobTests : IDisposable
     {
-        public void Dispose() { Window.Close(); }
+        readonly CultureInfo culture = CultureInfo.CurrentCulture;
 
-        const string TwoFaces = "v 0 0 0\nv 1 0 0\nv 1 1 0\nv 0 1 0\nvt 0 0\nvt 1 0\nvt 1 1\nvt 0 1\n"
+        public void Dispose()
+        {
+            CultureInfo.CurrentCulture = culture;
+            Window.Close();
+        }
+
+        // Where the decimal separator is a comma, OBJ files still carry dots.
+        static void UseCommaCulture() { CultureInfo.CurrentCulture = new CultureInfo("de-DE"); }
+
+        const string TwoFaces = "v 0 0 0\nv 0.5 0 0\nv 1 1 0\nv 0 1 0\nvt 0 0\nvt 1 0\nvt 1 1\nvt 0 1\n"
             + "f 1/1 2/2 3/3\nusemtl wood\nf 1/1 2/2 3/3 4/4\n";
         const string Wood = "newmtl wood\nmap_Kd C:\\maps\\tx12.bmp\n";
 
@@ -123,12 +132,36 @@ namespace MeshWorkshopGL.Tests
             Window.Form.lstObjs.SelectedIndex = 0;
             PickFace(0);
             Window.Click("exportAllToolStripMenuItem");
+            // The same file picked again while the load runs, as a user may from the menu (the
+            // dialog's FileOk, without a dialog's own message loop, so the load is still running).
+            string objs = Path.Combine(dir, "objs0-1.dat");
             List<int> steps = new List<int>();
-            ((BackgroundWorker)Window.Field(Program.PopObjects, "HeavyLifer")).ProgressChanged += (sender, e) => steps.Add(e.ProgressPercentage);
-            Window.Open(Path.Combine(dir, "objs0-1.dat"));
+            ((BackgroundWorker)Window.Field(Program.PopObjects, "HeavyLifer")).ProgressChanged += (sender, e) =>
+            {
+                steps.Add(e.ProgressPercentage);
+                if (steps.Count == 1)
+                {
+                    FileDialog dialog = (FileDialog)Window.Field(Window.Form, "OFD");
+                    dialog.FileName = objs;
+                    typeof(fMain).GetMethod("OFD_FileOk", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(Window.Form, new object[] { dialog, new CancelEventArgs() });
+                }
+            };
+            Window.Open(objs);
             Assert.Empty(Window.Errors);
             Assert.Equal(new[] { 1, 3, 4, 5 }, steps);
             Assert.Equal(2, Window.Form.lstObjs.Items.Count);
+
+            // A load that fails says so and lists nothing.
+            File.Delete(Path.Combine(dir, "pnts0-1.dat"));
+            List<string> shown = Window.Answering(() =>
+            {
+                Window.Click("openObjs0ToolStripMenuItem");
+                Window.Pump(() => Window.Form.l_progstatusindicator.Text == "Ready.");
+            }, objs);
+            Assert.StartsWith("Error when trying to load the objs0, facs0 and pnts0 files: ", shown.Single());
+            Assert.False(Program.PopObjects.IsLoaded);
+            Assert.Empty(Window.Form.lstObjs.Items);
         }
 
         [Fact]
@@ -205,12 +238,19 @@ namespace MeshWorkshopGL.Tests
                 Texts(Window.Form.t_objsparams.Nodes[0].Nodes).Take(5));
             PickFace(0);
             Assert.Equal("41", Text("t_facegeneral"));
+
+            // A field out of its range changes none of them.
+            Window.Type("t_faceflags", "12");
+            Window.Type("t_facegeneral", "300");
+            Assert.Equal(new[] { "Update error: a face field is empty, not a whole number or out of range" }, Window.Answering(() => Window.Click("c_updateface")));
+            Assert.Equal(99, Program.ObjectScratchpad.P3Objects[0].ObjFaces[1].Flags);
         }
 
         [Fact]
         public void ExportingAnObject_WritesObjAndMtl_ThatImportBrings_Back()
         {
             string dir = OpenTriple();
+            UseCommaCulture();
             Window.Form.lstObjs.SelectedIndex = 0;
             string obj = Path.Combine(dir, "zero.obj");
             Assert.Empty(Window.Answering(() => Window.Click("c_ExportObj"), obj));
@@ -220,6 +260,7 @@ namespace MeshWorkshopGL.Tests
             Assert.Contains(lines, l => l.StartsWith("mtllib ") && l.EndsWith("zero.mtl"));
             Assert.Equal(7, lines.Count(l => l.StartsWith("v ")));
             Assert.Equal(7, lines.Count(l => l.StartsWith("vt ")));
+            Assert.Contains("vt 0.2384192 0.2384187", lines);
             Assert.Contains("v 5 -5 1", lines);
             Assert.Equal(new[] { "usemtl mat_2", "usemtl mat_3" }, lines.Where(l => l.StartsWith("usemtl")));
             Assert.Equal(new[] { "f 1/1 2/2 3/3 4/4 ", "f 5/5 6/6 7/7 " }, lines.Where(l => l.StartsWith("f")));
@@ -262,6 +303,7 @@ namespace MeshWorkshopGL.Tests
         public void ImportingAnObj_ReplacesThePickedObjectsFaces()
         {
             string dir = OpenTriple();
+            UseCommaCulture();
             Window.Form.lstObjs.SelectedIndex = 1;
             PickFace(4);
             string obj = Window.WriteObj(dir, "two", TwoFaces, Wood);
@@ -272,7 +314,7 @@ namespace MeshWorkshopGL.Tests
             Assert.Equal(new[] { "Face 0", "Face 1" }, Texts(faces));
             Assert.Equal("Texture IDX: 252", faces[0].Nodes[0].Text);
             Assert.Equal("Texture IDX: 12", faces[1].Nodes[0].Text);
-            Assert.Equal("x: 12 y: 0 z: 0", faces[0].Nodes[5].Nodes[4].Text);
+            Assert.Equal("x: 6 y: 0 z: 0", faces[0].Nodes[5].Nodes[4].Text);
             Window.Preview();
             Window.Pump(() => false, 200);
             Assert.Empty(Window.Errors);

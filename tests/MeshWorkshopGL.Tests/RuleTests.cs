@@ -27,6 +27,8 @@ namespace MeshWorkshopGL.Tests
                 { "badmtl", "usemtl\n", mtl, "Import error: bad usemtl line in .obj file" },
                 { "badf", "v 0 0 0\nvt 0 0\nf 1/1 1/1 1/1 1/1 1/1\n", mtl, "Import error: bad face format, poptb only supports meshes with triangles or quads." },
                 { "notex", "v 0 0 0\nf 1 1 1\n", mtl, "Import error: face with no valid texture entry" },
+                { "past", "v 0 0 0\nvt 0 0\nf 1/1 2/1 1/1\n", mtl, "Import error: bad face format, poptb only supports meshes with triangles or quads." },
+                { "far", "v 0 9000 0\nvt 0 0\nf 1/1 1/1 1/1\n", mtl, "Import error: bad vertex line, invalid coordinates" },
             };
             for (int i = 0; i < cases.GetLength(0); i++)
             {
