@@ -101,15 +101,15 @@ namespace MeshWorkshopGL
         public int PntsCount;
         public bool IsLoaded;
         private string objsfile;
-        private BackgroundWorker HeavyLifer = new BackgroundWorker();
+        private BackgroundWorker HeavyLifter = new BackgroundWorker();
 
 
         public cPopObjs()
         {
-            HeavyLifer.WorkerReportsProgress = true;
-            HeavyLifer.DoWork += new DoWorkEventHandler(HeavyLifter_DoWork);
-            HeavyLifer.RunWorkerCompleted += new RunWorkerCompletedEventHandler(HeavyLifter_RunWorkerCompleted);
-            HeavyLifer.ProgressChanged += new ProgressChangedEventHandler(HeavyLifter_ProgressChanged);
+            HeavyLifter.WorkerReportsProgress = true;
+            HeavyLifter.DoWork += new DoWorkEventHandler(HeavyLifter_DoWork);
+            HeavyLifter.RunWorkerCompleted += new RunWorkerCompletedEventHandler(HeavyLifter_RunWorkerCompleted);
+            HeavyLifter.ProgressChanged += new ProgressChangedEventHandler(HeavyLifter_ProgressChanged);
         }
 
         protected void HeavyLifter_DoWork(object sender, DoWorkEventArgs e)
@@ -378,7 +378,7 @@ namespace MeshWorkshopGL
         /// </summary>
         public void Import(string fn)
         {
-            if (HeavyLifer.IsBusy)
+            if (HeavyLifter.IsBusy)
             {
                 return;
             }
@@ -398,7 +398,7 @@ namespace MeshWorkshopGL
             Program.FMain.fileactionprogress.Maximum = 5;
             Program.FMain.fileactionprogress.Visible = true;
 
-            HeavyLifer.RunWorkerAsync();
+            HeavyLifter.RunWorkerAsync();
             
         }
         public void DoTheMagic()

@@ -136,7 +136,7 @@ namespace MeshWorkshopGL.Tests
             // dialog's FileOk, without a dialog's own message loop, so the load is still running).
             string objs = Path.Combine(dir, "objs0-1.dat");
             List<int> steps = new List<int>();
-            ((BackgroundWorker)Window.Field(Program.PopObjects, "HeavyLifer")).ProgressChanged += (sender, e) =>
+            ((BackgroundWorker)Window.Field(Program.PopObjects, "HeavyLifter")).ProgressChanged += (sender, e) =>
             {
                 steps.Add(e.ProgressPercentage);
                 if (steps.Count == 1)
