@@ -273,7 +273,7 @@ namespace MeshWorkshopGL
 
                 // Running vertex number for this object only; it restarts at zero for every
                 // object.
-                int facecountover=0;
+                int pointnumber=0;
                 for (int f = 0; f < Program.ObjectScratchpad.P3Objects[o].NumFaces; f++)
                 {
                   
@@ -319,8 +319,8 @@ namespace MeshWorkshopGL
                         // The file's point offsets are replaced by a running counter across the
                         // whole object, so each face vertex gets its own number (0, 1, 2, ...).
                         // This matches the sequential numbering Export writes in its "f" lines.
-                        Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].PointOffsets[v] = (Int16)facecountover;
-                        facecountover++;
+                        Program.ObjectScratchpad.P3Objects[o].ObjFaces[f].PointOffsets[v] = (Int16)pointnumber;
+                        pointnumber++;
                     }
 
                 }

@@ -416,7 +416,7 @@ namespace MeshWorkshopGL
             Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].NumPoints = (short)vertcount;
 
             Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces = new cObjectCache.S_Faces[facecount];
-            Int16 pcountover = 0;
+            Int16 pointnumber = 0;
             for (int i = 0; i < facecount;i++ )
             {
                 Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].TextureIDX = (short)tmpfaces[i].texindex;
@@ -441,7 +441,7 @@ namespace MeshWorkshopGL
                     Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].Vertices[p].Wz = Convert.ToInt16(verts[tmpfaces[i].vertindex[p]].Z * Program.FMain.ObjectScale);
                     // Same running per-vertex numbering that DoWork assigns on load, so imported
                     // and loaded objects export alike.
-                    Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].PointOffsets[p] = pcountover;
+                    Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].PointOffsets[p] = pointnumber;
 
                     cPopObjs.S_Part_UV mUVn = Program.UnTransform_UVs(uvs[tmpfaces[i].uvindex[p]].u, uvs[tmpfaces[i].uvindex[p]].v);
                     // UnTransform_UVs undoes the mapping that Export applied with Transform_UVs,
@@ -449,7 +449,7 @@ namespace MeshWorkshopGL
                     Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].TexUVMap[p].X = (int)mUVn.u;
                     Program.ObjectScratchpad.P3Objects[Program.FMain.SelectedObject].ObjFaces[i].TexUVMap[p].Y = (int)mUVn.v;
 
-                    pcountover++;
+                    pointnumber++;
                 
                 
                 }
