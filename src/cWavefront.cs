@@ -113,7 +113,7 @@ namespace MeshWorkshopGL
 
                             // Positions are divided by the object's scale, and Import multiplies by
                             // ObjectScale again. For example, Wx 512 with scale 256 is written as 2.
-                            SW.WriteLine("v " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wx) / scale).ToString(CultureInfo.InvariantCulture) + " " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wy) / scale).ToString(CultureInfo.InvariantCulture) + " " + (((float)Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wz) / scale).ToString(CultureInfo.InvariantCulture));
+                            SW.WriteLine("v " + (Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wx / scale).ToString(CultureInfo.InvariantCulture) + " " + (Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wy / scale).ToString(CultureInfo.InvariantCulture) + " " + (Program.ObjectScratchpad.P3Objects[oid].ObjFaces[i].Vertices[p].Wz / scale).ToString(CultureInfo.InvariantCulture));
 
                         }
                     }

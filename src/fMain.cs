@@ -82,9 +82,6 @@ namespace MeshWorkshopGL
                 l_startpoint.Text = "Start Point: " + Program.ObjectScratchpad.P3Objects[opi].StartPoint;
                 l_endpoint.Text = "End Point: " + Program.ObjectScratchpad.P3Objects[opi].EndPoint;           
 
-                // StartFace is converted to a zero-based index here, but the loop below indexes
-                // ObjFaces from 0 regardless, so this value is not used to locate faces.
-                int StartFace = ((int)Program.ObjectScratchpad.P3Objects[opi].StartFace)-1;
                 int NumFaces = Program.ObjectScratchpad.P3Objects[opi].NumFaces - 1;
 
                 //Cycle all faces contained within this object
@@ -127,7 +124,7 @@ namespace MeshWorkshopGL
                             TC1.Add("x: " + Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].Vertices[j].Wx + " y: " + Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].Vertices[j].Wy + " z: " + Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].Vertices[j].Wz);                                                                                 
                             // Raw UVs are scaled by 0x200000 (2,097,152), so a raw X of 1,048,576
                             // shows as u 0.5. The next line shows the unscaled values.
-                            tn2.Nodes.Add("u: " + ((float)(Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].TexUVMap[j].X)/(float)(0x200000)) + " v: " + ((float)(Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].TexUVMap[j].Y)/(float)(0x200000)));
+                            tn2.Nodes.Add("u: " + ((float)Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].TexUVMap[j].X / 0x200000) + " v: " + ((float)Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].TexUVMap[j].Y / 0x200000));
                             tn2.Nodes.Add("ou: " + Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].TexUVMap[j].X + " ov: " + Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].TexUVMap[j].Y);
                             tn2.Nodes.Add("offset: " + Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].PointOffsets[j]);
                             
@@ -328,7 +325,7 @@ namespace MeshWorkshopGL
                     gl.LineWidth(2);                    
 
                     // The first vertex is repeated at the end of each strip so the outline closes.
-                    int fd = (int)selfaceindex;
+                    int fd = selfaceindex;
 
                     gl.Begin(OpenGL.GL_LINE_STRIP);
 
@@ -392,8 +389,6 @@ namespace MeshWorkshopGL
                     cWavefront.E_MshImportState result = Program.WaveObj.Import(OFD.FileName);
 
 
-                    bool ErrorFlag = false;
-
                     //Produce our error messages here
                     switch (result)
                     {
@@ -416,9 +411,6 @@ namespace MeshWorkshopGL
                             MsgBox("Import error: no .MTL file found");
                             break;
                         case cWavefront.E_MshImportState.E_IMPORT_SUCCESS:
-                            // Success is the only case that sets this flag. The error cases only
-                            // show a message.
-                            ErrorFlag = true;
                             // Show the object again, as picking it does, so no stale face pick
                             // outlives the old faces.
                             lstObjs_SelectedIndexChanged(lstObjs, EventArgs.Empty);
