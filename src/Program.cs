@@ -93,9 +93,7 @@ namespace MeshWorkshopGL
             if (loc != -1)
             {
                 // A path ending in a backslash yields an empty string.
-                string outfn = fn.Substring(loc + 1, fn.Length - (loc + 1));
-
-                return outfn;
+                return fn.Substring(loc + 1, fn.Length - (loc + 1));
             }
             return fn;
         }

@@ -119,9 +119,7 @@ namespace MeshWorkshopGL
 
                         for (int j = 0; j < Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].NumPoints; j++)
                         {
-                            TreeNodeCollection TC1 = tn2.Nodes;
-
-                            TC1.Add("x: " + Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].Vertices[j].Wx + " y: " + Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].Vertices[j].Wy + " z: " + Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].Vertices[j].Wz);                                                                                 
+                            tn2.Nodes.Add("x: " + Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].Vertices[j].Wx + " y: " + Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].Vertices[j].Wy + " z: " + Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].Vertices[j].Wz);                                                                                 
                             // Raw UVs are scaled by 0x200000 (2,097,152), so a raw X of 1,048,576
                             // shows as u 0.5. The next line shows the unscaled values.
                             tn2.Nodes.Add("u: " + ((float)Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].TexUVMap[j].X / 0x200000) + " v: " + ((float)Program.ObjectScratchpad.P3Objects[opi].ObjFaces[i].TexUVMap[j].Y / 0x200000));
